@@ -8,8 +8,6 @@ namespace UnityEngine
 {
     public class Object
     {
-        internal bool destroyed;
-
         public virtual string name { get; set; }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -24,12 +22,7 @@ namespace UnityEngine
             return copy;
         }
 
-        // As in the engine, an object of a closed scene counts as null.
-        public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
-        public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
-        public static bool operator !=(Object a, Object b) => !(a == b);
-        public override bool Equals(object o) => base.Equals(o);
-        public override int GetHashCode() => base.GetHashCode();
+        public static implicit operator bool(Object o) => !ReferenceEquals(o, null);
     }
 
     public class GameObject : Object
@@ -329,7 +322,7 @@ namespace UnityEngine
         {
             foreach (GameObject o in Objects.ToArray())
                 foreach (Component c in o.components.ToArray())
-                    if (c is MonoBehaviour b && b && b.enabled && b.awake && o.activeInHierarchy && (message == "Start") != b.started)
+                    if (c is MonoBehaviour b && b.enabled && b.awake && o.activeInHierarchy && (message == "Start") != b.started)
                     {
                         b.started = true;
                         Send(b, message);
@@ -342,11 +335,6 @@ namespace UnityEngine
 
         public static void CloseScene()
         {
-            foreach (GameObject o in Objects)
-            {
-                o.destroyed = true;
-                foreach (Component c in o.components) c.destroyed = true;
-            }
             Objects.Clear();
             calls.Clear();
         }
