@@ -30,8 +30,8 @@ public class LevelStarsHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Only 0 and 3 switch all stars. Any other count shows exactly two, so im_Stars needs at least
-    /// three images.
+    /// Only 0 and 3 switch all stars. Any other count shows the first star, and the second only for
+    /// two, so im_Stars needs at least three images.
     /// </summary>
     void Check_Stars()
     {
@@ -52,7 +52,7 @@ public class LevelStarsHandler : MonoBehaviour
         else
         {
             im_Stars[0].enabled = true;
-            im_Stars[1].enabled = true;
+            im_Stars[1].enabled = _iStarCount == 2;
             im_Stars[2].enabled = false;
         }
     }

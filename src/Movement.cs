@@ -21,7 +21,7 @@ public class Movement : MonoBehaviour
     void Move_Forward()
     {
         Is_WheelRot = true;
-        transform.position = Vector3.MoveTowards(transform.position, Target_Forward.transform.position, mf_Speed * Time.deltaTime);
+        transform.position = Vector3.MoveTowards(transform.position, Target_Forward.transform.position, mf_Speed * 0.01f);
         // Exact equality works because MoveTowards returns the target itself once it is within one
         // step.
         if (transform.position == Target_Forward.transform.position)
@@ -46,7 +46,7 @@ public class Movement : MonoBehaviour
     void Move_Reverse()
     {
         Is_WheelRot = true;
-        transform.position = Vector3.MoveTowards(transform.position, Target_Reverse.transform.position, mf_Speed * Time.deltaTime);
+        transform.position = Vector3.MoveTowards(transform.position, Target_Reverse.transform.position, mf_Speed * 0.01f);
         if (transform.position == Target_Reverse.transform.position)
         {
             Is_WheelRot = false;

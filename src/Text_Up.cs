@@ -72,7 +72,7 @@ public class Text_Up : MonoBehaviour
             Clone = (GameObject)Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
             Clone.gameObject.SetActive(true);
 
-            Clone.GetComponent<GUIText>().text = "+1";
+            Clone.GetComponent<GUIText>().text = "+" + String_ToShow;
             // The font scales with screen width, so a 700-pixel-wide screen gives size 20.
             Clone.GetComponent<GUIText>().fontSize = Screen.width / 35;
 
@@ -86,7 +86,7 @@ public class Text_Up : MonoBehaviour
         {
             Clone2 = (GameObject)Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
             Clone2.gameObject.SetActive(true);
-            Clone2.GetComponent<GUIText>().text = "+1";
+            Clone2.GetComponent<GUIText>().text = "+" + String_ToShow;
             Clone2.GetComponent<GUIText>().fontSize = Screen.width / 35;
 
 

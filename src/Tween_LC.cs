@@ -44,7 +44,7 @@ public class Tween_LC : MonoBehaviour
         {
             if (SoundObj == null)
             {
-                SoundObj = GameObject.Find("IngameSound").gameObject;
+                SoundObj = GameObject.Find("IngameSound");
             }
 
 
@@ -131,9 +131,11 @@ public class Tween_LC : MonoBehaviour
             iTween.ScaleTo(im_Stars[0].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.8f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic));
             iTween.ScaleTo(im_Stars[1].gameObject, iTween.Hash("x", 1.25f, "y", 1.25f, "time", 0.8f, "delay", 1.25f, "easetype", iTween.EaseType.easeOutElastic));
 
-            // This writes 2 unconditionally, so a two-star finish replaces an earlier three-star
-            // record.
-            PlayerPrefs.SetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1], 2);
+            // A two-star finish writes 2 only over a lower record, so an earlier three stars stay.
+            if (PlayerPrefs.GetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1]) < 3)
+            {
+                PlayerPrefs.SetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1], 2);
+            }
             Invoke("Star1Sound", 1f);
             Invoke("Star2Sound", 1.25f);
             Invoke("LcSound", 1.5f);

@@ -34,7 +34,7 @@ public class Tween_LF : MonoBehaviour
         // the CanCheckSound pref is 1.
         if (PlayerPrefs.GetInt("CanCheckSound") == 1 && SoundObj == null)
         {
-            SoundObj = GameObject.Find("IngameSound").gameObject;
+            SoundObj = GameObject.Find("IngameSound");
         }
     }
 

@@ -307,13 +307,14 @@ namespace UnityEngine
             foreach (GameObject o in Objects.ToArray()) o.Woken();
             Each("Start");
             Each("Update");
+            // A repeating call runs once for each of its intervals that the frame has passed.
             foreach (Call c in calls.ToArray())
-            {
-                if (!calls.Contains(c) || (c.time -= deltaTime) > 0) continue;
-                if (c.rate > 0) c.time = c.rate;
-                else calls.Remove(c);
-                Send(c.target, c.method);
-            }
+                for (c.time -= deltaTime; c.time <= 0 && calls.Contains(c);)
+                {
+                    if (c.rate > 0) c.time += c.rate;
+                    else calls.Remove(c);
+                    Send(c.target, c.method);
+                }
             Each("LateUpdate");
         }
 

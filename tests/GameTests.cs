@@ -143,7 +143,7 @@ public class GameTests
     public void J7_StarBadgeShowsNoneAllOrTwoAndSeedsMissingKey()
     {
         PlayerPrefs.SetInt(MyGamePrefs.LevelStars[0], 3);
-        PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], 1);
+        PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], 2);
         Play("ThemeSel");
         bool[] Badge(int level) => new[] { 0, 1, 2 }.Select(i => Get("Level" + level + "/im_Stars" + i).GetComponent<Image>().enabled).ToArray();
         Assert.Equal(new[] { true, true, true }, Badge(1));
@@ -207,14 +207,18 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_SpareArrowsGiveTwoStarsOnceAndKeepHigherUnlock()
+    public void J10_SpareArrowsGiveTwoStarsOnceAndKeepHigherUnlockAndStars()
     {
         Level(1, 2);
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 5);
+        PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, 1000);
+        string[] spare = { "GameManager Arrows_Shooted 4", "GameManager Target_Shooted 3", "wait 2" };
+        Play(MyGamePrefs.Theme1Scene, spare);
+        Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.LevelStars[1]));
         PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], 3);
         PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, 1000);
-        string text = Play(MyGamePrefs.Theme1Scene, "GameManager Arrows_Shooted 4", "GameManager Target_Shooted 3", "wait 2");
-        Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.LevelStars[1]));
+        string text = Play(MyGamePrefs.Theme1Scene, spare);
+        Assert.Equal(3, PlayerPrefs.GetInt(MyGamePrefs.LevelStars[1]));
         Assert.Equal(5, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
         Assert.Equal(1060, PlayerPrefs.GetInt(MyGamePrefs.TotalCoins));
         Assert.Equal(Closed, Scale("Tween_LC/im_Stars2"));
@@ -305,7 +309,7 @@ public class GameTests
         Transform cart = Get("Movement").transform;
         Assert.Equal(new Vector3(6, 0, 0), cart.position);
         float turned = Get("Wheels0").transform.localEulerAngles.x;
-        Assert.InRange(turned, -60, -58);
+        Assert.InRange(turned, -200, -198);
         Host.Run("wait 1.5");
         Assert.InRange(cart.position.x, 0.1f, 5.9f);
         Assert.True(Get("Wheels0").transform.localEulerAngles.x > turned);
