@@ -37,7 +37,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_MenuStartsNewPlayerAndResetsSelection()
+    public void MenuStartsNewPlayerAndResetsSelection()
     {
         PlayerPrefs.SetInt(MyGamePrefs.SelectedLevel, 7);
         string text = Play("Menu");
@@ -50,7 +50,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_MenuKeepsBalanceFollowsItAndHidesBoughtInApps()
+    public void MenuKeepsBalanceFollowsItAndHidesBoughtInApps()
     {
         PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, 250);
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 40);
@@ -67,7 +67,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J2_ModesOpenLevelSelectPracticeOrFaceCaptureThroughLoading()
+    public void ModesOpenLevelSelectPracticeOrFaceCaptureThroughLoading()
     {
         Assert.Contains("scene: Loading\nscene: ThemeSel", Play("Menu", "MenuManager Load_ThemeSel 2"));
         Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.SelectedMode));
@@ -77,7 +77,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_GameModePanelOpensOverDimmedBackdropAndCloses()
+    public void GameModePanelOpensOverDimmedBackdropAndCloses()
     {
         Assert.Contains("sound: Sound_Button", Play("Menu", "Tween_GameMode GameMode_In", "wait 1"));
         GameObject backdrop = Get("Tween_GameMode/AlphaBG");
@@ -92,7 +92,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_CreditsPanelOpensAndCloses()
+    public void CreditsPanelOpensAndCloses()
     {
         Play("Menu", "Tween_Credits Packs_In", "wait 1");
         Assert.Equal(Vector3.one, Scale("Tween_Credits/Panel_Pack"));
@@ -104,7 +104,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J5_LevelSelectOpensThenScrollsToHighestUnlockedLevel()
+    public void LevelSelectOpensThenScrollsToHighestUnlockedLevel()
     {
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 5);
         Play("ThemeSel", "Tween_LS1 LS1_In");
@@ -118,7 +118,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_UnlockedCardsStoreLevelAndThemeAndOpenUpgrade_LockedOnesDoNothing()
+    public void UnlockedCardsStoreLevelAndThemeAndOpenUpgrade_LockedOnesDoNothing()
     {
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 12);
         PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], 2);
@@ -140,7 +140,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_StarBadgeShowsNoneAllOrTwoAndSeedsMissingKey()
+    public void StarBadgeShowsNoneAllOrTwoAndSeedsMissingKey()
     {
         PlayerPrefs.SetInt(MyGamePrefs.LevelStars[0], 3);
         PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], 2);
@@ -153,7 +153,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_PlayOpensStoredThemeThroughLoading()
+    public void PlayOpensStoredThemeThroughLoading()
     {
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 11);
         PlayerPrefs.SetInt(MyGamePrefs.SelectedMode, 1);
@@ -161,7 +161,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_LevelFoldsOntoFirstTenWithDesertAndCountsDownItsTime()
+    public void LevelFoldsOntoFirstTenWithDesertAndCountsDownItsTime()
     {
         Level(1, 13);
         string text = Play(MyGamePrefs.Theme2Scene, "wait 2");
@@ -174,7 +174,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_TimerAttackOnSnowShowsTargetsOnly_PracticeHasNoTimeLimit()
+    public void TimerAttackOnSnowShowsTargetsOnly_PracticeHasNoTimeLimit()
     {
         Level(2, 18);
         string text = Play(MyGamePrefs.Theme2Scene);
@@ -190,7 +190,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_AllTargetsHitCompletesLevelWithCoinsThreeStarsAndUnlock()
+    public void AllTargetsHitCompletesLevelWithCoinsThreeStarsAndUnlock()
     {
         Level(1, 1);
         PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, 1000);
@@ -207,7 +207,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_SpareArrowsGiveTwoStarsOnceAndKeepHigherUnlockAndStars()
+    public void SpareArrowsGiveTwoStarsOnceAndKeepHigherUnlockAndStars()
     {
         Level(1, 2);
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 5);
@@ -226,7 +226,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_ArrowsRunOutOfferMoreArrows_RewardResumes_DecliningFails()
+    public void ArrowsRunOutOfferMoreArrows_RewardResumes_DecliningFails()
     {
         Level(1, 1);
         Play(MyGamePrefs.Theme1Scene, "GameManager Target_Shooted 1", "GameManager Arrows_Shooted 5");
@@ -250,7 +250,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_TimeRunsOutOfferMoreTime_RewardResumesWithFifteenSeconds()
+    public void TimeRunsOutOfferMoreTime_RewardResumesWithFifteenSeconds()
     {
         Level(2, 1);
         Play(MyGamePrefs.Theme1Scene, "TimerScript TimerTimeInSec 0.01");
@@ -271,7 +271,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J12_PracticeRoundsMoveTargetAndShowPopupASecondAfterNextDistance()
+    public void PracticeRoundsMoveTargetAndShowPopupASecondAfterNextDistance()
     {
         Level(3, 0);
         string text = Play(MyGamePrefs.ThemePraciceScene, "Mode_Practise NextDistance", "wait 0.5");
@@ -287,7 +287,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J13_ApplesFallFreeOfTheirParents()
+    public void ApplesFallFreeOfTheirParents()
     {
         Level(3, 0);
         Play(MyGamePrefs.ThemePraciceScene);
@@ -302,7 +302,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J14_CartGoesForwardPausesAndComesBackTurningItsWheels()
+    public void CartGoesForwardPausesAndComesBackTurningItsWheels()
     {
         Level(1, 1);
         Play(MyGamePrefs.Theme1Scene, "wait 2.6");
@@ -316,7 +316,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J15_ScorePopupsShowOnTheTextAndOnClones()
+    public void ScorePopupsShowOnTheTextAndOnClones()
     {
         Level(1, 1);
         Play(MyGamePrefs.Theme1Scene);
@@ -336,7 +336,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J16_LanguageSwitchUpdatesEveryObserver()
+    public void LanguageSwitchUpdatesEveryObserver()
     {
         Assert.Contains("TextObserver/textHolder: Deutsch", Play("Menu", "LanguageHandler ChangeLanguage 1"));
         Assert.Equal(1, LanguageHandler.currentLanguageIndex);
