@@ -72,7 +72,7 @@ public class Mode_Practise : MonoBehaviour
     {
         GameManager.myScript.Is_GameStarted = false;
         // Each cleared round adds 5 to the distance shown on the next start.
-        LevelManager.myScript.TargetDistance = LevelManager.myScript.TargetDistance += 5;
+        LevelManager.myScript.TargetDistance += 5;
 
         // The popup appears one second after the shot.
         GameManager.myScript.Invoke("Show_PracticePopUp",1);
