@@ -16,11 +16,10 @@ public class LoadGame : MonoBehaviour
 
 	public void ToLoadGame()
 	{
-		int temp = PlayerPrefs.GetInt (MyGamePrefs.SelectedTheme);
         Debug.Log("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
 		
 		// Theme 0 falls back to the theme 1 scene. Values outside 0 to 4 load nothing.
-		switch (temp) 
+		switch (PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme)) 
 		{
 		case 0:
 			// The target scene is set on LoadingManager before the Loading scene opens.
