@@ -79,7 +79,7 @@ public class MenuManager : MonoBehaviour
 
 		// Read every frame so coin changes saved anywhere show up without a refresh call.
 		TotalCoins = PlayerPrefs.GetInt (MyGamePrefs.TotalCoins);
-		Text_TotalCoins.text = string.Empty + TotalCoins;
+		Text_TotalCoins.text = TotalCoins.ToString();
 
 		// Button 0 hides at 40 unlocked levels, and button 1 hides once all five bow flags read
 		// "11111".
